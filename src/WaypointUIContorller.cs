@@ -31,14 +31,14 @@ public class WaypointUIContorller : MonoBehaviour {
 				waypointImg.transform.rotation = Quaternion.Euler (0, 0, 0);
 
 			} else {
+				Vector3 screenCenter = new Vector3 (Screen.width, Screen.height, 0) / 2;
+				screenPos -= screenCenter;
 				//反向
 				if (screenPos.z < 0) {
 					// Flips a target behind the camera so the arrow points toward its side instead
 					// of the mirrored one.
 					screenPos *= -1;
 				}
-				Vector3 screenCenter = new Vector3 (Screen.width, Screen.height, 0) / 2;
-				screenPos -= screenCenter;
 
 				//轉成radios
 				float angle = Mathf.Atan2 (screenPos.y, screenPos.x); //在y軸上為90度

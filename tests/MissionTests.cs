@@ -127,11 +127,12 @@ public class MissionTests : IDisposable {
 		Assert.False (PrefsController.HasPrefs ());
 	}
 
-	// On screen, off the top, and off to the left, 10% inside the edges.
+	// On screen, off the top, off to the left, and behind to the right, 10% inside the edges.
 	[Theory]
 	[InlineData (5, 5, 20, 529.9, 429.9, 0)]
 	[InlineData (0, 100, 20, 400, 570, 0)]
 	[InlineData (-100, 0, 20, 40, 300, 90)]
+	[InlineData (5, 0, -20, 760, 300, -90)]
 	public void TheIndicatorPointsAtTheWaypoint (float x, float y, float z, double screenX, double screenY, float angle) {
 		scene.waypoint.transform.position = new Vector3 (x, y, z);
 		scene.Start ();
