@@ -5,7 +5,7 @@ using Xunit;
 
 [assembly: CollectionBehavior (DisableTestParallelization = true)]
 
-// The engine's state is static, so each test puts back what it changed.
+// The engine's state is static: each test puts back what it changed and a new Scene does not set.
 public class MissionTests : IDisposable {
 	Scene scene = new Scene ();
 
