@@ -28,7 +28,7 @@ public class WaypointUIContorller : MonoBehaviour {
 				//在畫面內
 				screenPos.z = 0;
 				waypointImg.transform.position = screenPos;
-				waypointImg.transform.rotation = Quaternion.Euler (0, 0, 0);
+				waypointImg.transform.rotation = Quaternion.identity;
 
 			} else {
 				Vector3 screenCenter = new Vector3 (Screen.width, Screen.height, 0) / 2;
