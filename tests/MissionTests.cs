@@ -127,7 +127,7 @@ public class MissionTests : IDisposable {
 		Assert.False (PrefsController.HasPrefs ());
 	}
 
-	// On screen, off the top, off to the left, and behind to the right, 10% inside the edges.
+	// On screen; off the top, off to the left and behind to the right, it stays 10% inside the edges.
 	[Theory]
 	[InlineData (5, 5, 20, 529.9, 429.9, 0)]
 	[InlineData (0, 100, 20, 400, 570, 0)]
